@@ -1,0 +1,62 @@
+// The host's part: builds a scene in code, delivers the engine's messages and key presses, enters
+// PlayMaker actions and prints what came back.
+using System;
+using HutongGames.PlayMaker.Actions;
+using PathologicalGames;
+using UnityEngine;
+
+static class Program
+{
+    static void Main()
+    {
+        Spawning();
+    }
+
+    static void Spawning()
+    {
+        Console.WriteLine("== Spawn, parent and despawn");
+        new GameObject("Casings").AddComponent<SpawnPool>();
+        GameObject casing = new GameObject("Casing");
+        casing.AddComponent<Animator>();
+        casing.AddComponent<DespawnOnClick>();
+        GameObject gun = new GameObject("Gun");
+        gun.transform.position = new Vector3(1f, 1f, 0f);
+        GameObject ejector = new GameObject("Ejector");
+        ejector.transform.position = new Vector3(3f, 0f, 0f);
+
+        CreateObjectParent create = new CreateObjectParent();
+        create.gameObject.Value = casing;
+        create.parent.Value = gun;
+        create.OnEnter();
+        Console.WriteLine("CreateObjectParent: " + Describe(create.storeObject.Value) + ", finished " + create.Finished);
+
+        CreateObjectParentPool pooled = new CreateObjectParentPool();
+        pooled.gameObject.Value = casing;
+        pooled.poolName.Value = "Casings";
+        pooled.parent.Value = gun;
+        pooled.OnEnter();
+        Console.WriteLine("CreateObjectParentPool: " + Describe(pooled.storeObject.Value) + ", finished " + pooled.Finished);
+
+        CreateGilz gilz = new CreateGilz();
+        gilz.gameObject.Value = casing;
+        gilz.poolName.Value = "Casings";
+        gilz.spawnPoint.Value = ejector;
+        gilz.parent.Value = gun;
+        gilz.parameter.Value = "Eject";
+        gilz.Value.Value = 2;
+        gilz.OnEnter();
+        GameObject shell = gilz.storeObject.Value;
+        Console.WriteLine("CreateGilz: " + Describe(shell) + ", Eject = " + shell.GetComponent<Animator>().GetInteger(Animator.StringToHash("Eject")) + ", finished " + gilz.Finished);
+
+        GameObject clicked = pooled.storeObject.Value;
+        clicked.SendMessage("OnMouseDown");
+        Console.WriteLine("DespawnOnClick: the pooled casing is active after the click: " + clicked.activeSelf);
+        pooled.OnEnter();
+        Console.WriteLine("CreateObjectParentPool again reuses it: " + (pooled.storeObject.Value == clicked) + ", active " + clicked.activeSelf);
+    }
+
+    static string Describe(GameObject go)
+    {
+        return go.name + " under " + (go.transform.parent == null ? "the root" : go.transform.parent.gameObject.name) + " at " + go.transform.position + ", scale " + go.transform.localScale;
+    }
+}
