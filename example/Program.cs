@@ -10,6 +10,7 @@ static class Program
     static void Main()
     {
         Spawning();
+        Capture();
     }
 
     static void Spawning()
@@ -53,6 +54,21 @@ static class Program
         Console.WriteLine("DespawnOnClick: the pooled casing is active after the click: " + clicked.activeSelf);
         pooled.OnEnter();
         Console.WriteLine("CreateObjectParentPool again reuses it: " + (pooled.storeObject.Value == clicked) + ", active " + clicked.activeSelf);
+    }
+
+    static void Capture()
+    {
+        Console.WriteLine("== Transparency capture");
+        Screen.SetResolution(3, 1, false);
+        Camera camera = new GameObject("Main Camera").AddComponent<Camera>();
+        camera.scenePicture = new Color[,] { { new Color(1f, 0f, 0f, 1f) }, { new Color(0f, 0.4f, 1f, 0.5f) }, { new Color(0.3f, 0.6f, 0.9f, 0f) } };
+        GameObject capturer = new GameObject("Capturer");
+        capturer.AddComponent<TransparencyCaptureToFile>();
+        Input.StartFrame(KeyCode.C);
+        capturer.SendMessage("Update");
+        BigGustave.Png png = BigGustave.Png.Open(System.IO.File.ReadAllBytes("capture.png"));
+        for (int x = 0; x < png.Width; x++)
+            Console.WriteLine("capture.png pixel " + x + ": " + png.GetPixel(x, 0) + " (scene " + camera.scenePicture[x, 0] + ")");
     }
 
     static string Describe(GameObject go)
