@@ -11,6 +11,7 @@ static class Program
     {
         Spawning();
         Capture();
+        Navigation();
     }
 
     static void Spawning()
@@ -69,6 +70,31 @@ static class Program
         BigGustave.Png png = BigGustave.Png.Open(System.IO.File.ReadAllBytes("capture.png"));
         for (int x = 0; x < png.Width; x++)
             Console.WriteLine("capture.png pixel " + x + ": " + png.GetPixel(x, 0) + " (scene " + camera.scenePicture[x, 0] + ")");
+    }
+
+    static void Navigation()
+    {
+        Console.WriteLine("== Tab navigation");
+        UnityEngine.EventSystems.EventSystem system = new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
+        GameObject[] fields = { new GameObject("Name"), new GameObject("Remember me"), new GameObject("Password") };
+        for (int i = 0; i < fields.Length; i++)
+        {
+            fields[i].transform.position = new Vector3(0f, 100f - 50f * i, 0f);
+            if (i == 1) fields[i].AddComponent<UnityEngine.UI.Selectable>();
+            else fields[i].AddComponent<UnityEngine.UI.InputField>();
+        }
+        system.firstSelectedGameObject = fields[0];
+        GameObject navigator = new GameObject("Navigator");
+        navigator.AddComponent<InputNavigator>();
+        navigator.SendMessage("Start");
+        for (int press = 1; press <= 4; press++)
+        {
+            Input.StartFrame(KeyCode.Tab);
+            navigator.SendMessage("Update");
+            GameObject selected = system.currentSelectedGameObject;
+            UnityEngine.UI.InputField field = selected.GetComponent<UnityEngine.UI.InputField>();
+            Console.WriteLine("Tab " + press + ": " + selected.name + (field == null ? " (not an input field)" : field.isFocused ? " (open for typing)" : " (closed)"));
+        }
     }
 
     static string Describe(GameObject go)
