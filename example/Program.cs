@@ -12,6 +12,7 @@ static class Program
         Spawning();
         Capture();
         Navigation();
+        Purchase();
     }
 
     static void Spawning()
@@ -95,6 +96,18 @@ static class Program
             UnityEngine.UI.InputField field = selected.GetComponent<UnityEngine.UI.InputField>();
             Console.WriteLine("Tab " + press + ": " + selected.name + (field == null ? " (not an input field)" : field.isFocused ? " (open for typing)" : " (closed)"));
         }
+    }
+
+    static void Purchase()
+    {
+        Console.WriteLine("== Purchases");
+        GameObject shop = new GameObject("Shop");
+        PurchaseManager manager = shop.AddComponent<PurchaseManager>();
+        PurshaseClick click = shop.AddComponent<PurshaseClick>();
+        shop.SendMessage("Start");
+        manager.BuyProductID("diamond_small");
+        shop.SendMessage("LateUpdate");
+        Console.WriteLine("Bought diamond_small: great " + click.great + ", bolFalse " + click.bolFalse + ", bolTrue " + click.bolTrue + ", bolBur " + click.bolBur);
     }
 
     static string Describe(GameObject go)
