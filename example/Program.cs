@@ -1,8 +1,12 @@
 // The host's part: builds a scene in code, delivers the engine's messages and key presses, enters
 // PlayMaker actions and prints what came back.
 using System;
+using System.Collections.Generic;
+using HutongGames.PlayMaker;
 using HutongGames.PlayMaker.Actions;
 using PathologicalGames;
+using PlayFab.ClientModels;
+using PlayFab.Internal;
 using UnityEngine;
 
 static class Program
@@ -13,6 +17,8 @@ static class Program
         Capture();
         Navigation();
         Purchase();
+        Friends();
+        Readers();
     }
 
     static void Spawning()
@@ -108,6 +114,92 @@ static class Program
         manager.BuyProductID("diamond_small");
         shop.SendMessage("LateUpdate");
         Console.WriteLine("Bought diamond_small: great " + click.great + ", bolFalse " + click.bolFalse + ", bolTrue " + click.bolTrue + ", bolBur " + click.bolBur);
+    }
+
+    static readonly FsmEvent failed = new FsmEvent("failed");
+
+    static void Report(string name, FsmStateAction action, FsmString error, string output)
+    {
+        Console.WriteLine(name + ": " + (action.Finished ? output : "error " + error.Value + ", event " + action.Fsm.LastEvent?.Name));
+    }
+
+    static void Friends()
+    {
+        Console.WriteLine("== PlayFab friends, tags, leaderboard and receipts");
+        TitlePlayer me = InMemoryTitle.AddPlayer("vera", "vera@example.com", "Vera");
+        TitlePlayer ann = InMemoryTitle.AddPlayer("ann", "ann@example.com", "Ann");
+        me.Statistics["score"] = 120;
+        ann.Statistics["score"] = 340;
+        ann.Tags.Add("title.demo.vip");
+        InMemoryTitle.LocalPlayerId = me.PlayFabId;
+
+        PVUEActionsClientAddFriend add = new PVUEActionsClientAddFriend { errorEvent = failed };
+        add.friendUserName.Value = "ann";
+        add.OnEnter();
+        Report("AddFriend ann", add, add.error, "created " + add.created.Value);
+
+        PVUEActionsClientSetFriendTags tag = new PVUEActionsClientSetFriendTags { errorEvent = failed };
+        tag.friendPlayfabID.Value = ann.PlayFabId;
+        tag.tags.Values = new object[] { "team" };
+        tag.OnEnter();
+        Report("SetFriendTags", tag, tag.error, "done");
+
+        PVUEActionsClientGetFriendsList list = new PVUEActionsClientGetFriendsList { errorEvent = failed };
+        list.OnEnter();
+        List<string> friends = new List<string>();
+        foreach (WeltaLin.ClientModels.FriendInfo f in list.friends.Values)
+            friends.Add(f.friendInfo.TitleDisplayName + " [" + string.Join(",", f.friendInfo.Tags) + "]");
+        Report("GetFriendsList", list, list.error, string.Join("; ", friends));
+
+        PVUEActionsClientGetFriendLeaderboard board = new PVUEActionsClientGetFriendLeaderboard { errorEvent = failed };
+        board.statisticName.Value = "score";
+        board.OnEnter();
+        List<string> rows = new List<string>();
+        foreach (WeltaLin.ClientModels.PlayerLeaderboardEntry e in board.leaderBoard.Values)
+            rows.Add(e.playerLeaderboardEntry.Position + ". " + e.playerLeaderboardEntry.DisplayName + " " + e.playerLeaderboardEntry.StatValue);
+        Report("GetFriendLeaderboard score", board, board.error, string.Join("; ", rows));
+
+        PVUEActionsClientGetPlayerTags tags = new PVUEActionsClientGetPlayerTags { errorEvent = failed };
+        tags.playfabID.Value = ann.PlayFabId;
+        tags.OnEnter();
+        Report("GetPlayerTags ann", tags, tags.error, string.Join(",", tags.tags.Values));
+
+        PVUEActionsClientAddFriend unknown = new PVUEActionsClientAddFriend { errorEvent = failed };
+        unknown.friendUserName.Value = "nobody";
+        unknown.OnEnter();
+        Report("AddFriend nobody", unknown, unknown.error, "created " + unknown.created.Value);
+
+        PVUEActionsClientValidateIOSReceipt receipt = new PVUEActionsClientValidateIOSReceipt { errorEvent = failed };
+        receipt.receiptData.Value = "MIIT-unpaid";
+        receipt.OnEnter();
+        Report("ValidateIOSReceipt", receipt, receipt.error, "valid");
+    }
+
+    static void Readers()
+    {
+        Console.WriteLine("== Readers of stored PlayFab models");
+        WeltaLin.ClientModels.GetPlayerCombinedInfoResultPayload stored = ScriptableObject.CreateInstance<WeltaLin.ClientModels.GetPlayerCombinedInfoResultPayload>();
+        stored.getPlayerCombinedInfoResultPayload = new GetPlayerCombinedInfoResultPayload
+        {
+            AccountInfo = new UserAccountInfo { PlayFabId = "7A1", Username = "vera", TitleInfo = new UserTitleInfo { DisplayName = "Vera", isBanned = false }, GoogleInfo = new UserGoogleInfo { GoogleEmail = "vera@gmail.example" } },
+            UserVirtualCurrency = new Dictionary<string, int> { { "GO", 150 } },
+            UserVirtualCurrencyRechargeTimes = new Dictionary<string, VirtualCurrencyRechargeTime>(),
+            TitleData = new Dictionary<string, string> { { "motd", "Welcome back" } },
+            PlayerStatistics = new List<StatisticValue> { new StatisticValue { StatisticName = "score", Value = 120, Version = 2 } }
+        };
+        PVUEActionsClientGetPlayerCombinedInfoResultPayloadProperties info = new PVUEActionsClientGetPlayerCombinedInfoResultPayloadProperties();
+        info.infoResultPayload.Value = stored;
+        info.OnEnter();
+        Console.WriteLine("Combined info: " + info.accountInfoUserName.Value + " (" + info.titleInfoDisplayName.Value + "), Google " + info.googleInfoEmail.Value
+            + ", currency " + info.VirtualCurrency_Keys.Values[0] + "=" + info.VirtualCurrency_Values.Values[0] + ", title data motd=" + info.TitleData_Values.Values[0]);
+
+        PVUEActionsClientGetStatisticValuePropertiesFromIndex statistic = new PVUEActionsClientGetStatisticValuePropertiesFromIndex();
+        statistic.statistics.Values = info.playerStatistics.Values;
+        statistic.OnEnter();
+        Console.WriteLine("Statistic 0: " + statistic.statisticName.Value + " = " + statistic.value.Value + " (version " + statistic.version.Value + ")");
+        PVUE_Manager manager = ScriptableObject.CreateInstance<PVUE_Manager>();
+        PVUE_Manager.images = ScriptableObject.CreateInstance<PVUE_Images>();
+        Console.WriteLine("PVUE " + PVUE_Manager.pvueVersion + " assets made: manager " + (manager != null) + ", images " + (PVUE_Manager.images != null));
     }
 
     static string Describe(GameObject go)
