@@ -19,6 +19,7 @@ static class Program
         Purchase();
         Friends();
         Readers();
+        GameServers();
     }
 
     static void Spawning()
@@ -200,6 +201,50 @@ static class Program
         PVUE_Manager manager = ScriptableObject.CreateInstance<PVUE_Manager>();
         PVUE_Manager.images = ScriptableObject.CreateInstance<PVUE_Images>();
         Console.WriteLine("PVUE " + PVUE_Manager.pvueVersion + " assets made: manager " + (manager != null) + ", images " + (PVUE_Manager.images != null));
+    }
+
+    static void GameServers()
+    {
+        Console.WriteLine("== Game servers");
+        InMemoryTitle.AddServerBuild("1.0", 4, PlayFab.ClientModels.Region.EUWest, PlayFab.ClientModels.Region.USEast);
+        TitlePlayer guest = InMemoryTitle.AddPlayer("guest", null, "Guest");
+
+        foreach (global::Region where in new[] { global::Region.EUWest, global::Region.Japan })
+        {
+            PVUEActionsClientStartGame start = new PVUEActionsClientStartGame { errorEvent = failed };
+            start.buildVersion.Value = "1.0";
+            start.region.Value = where;
+            start.gameMode.Value = "duel";
+            start.OnEnter();
+            Report("StartGame " + where, start, start.error, "lobby " + start.lobbyID.Value + " at " + start.serverHostName.Value + ":" + start.serverPort.Value + ", expires " + start.expires.Value);
+        }
+
+        InMemoryTitle.LocalPlayerId = guest.PlayFabId;
+        PVUEActionsClientMatchmake match = new PVUEActionsClientMatchmake { errorEvent = failed };
+        match.buildVersion.Value = "1.0";
+        match.region.Value = global::Region.EUWest;
+        match.gameMode.Value = "duel";
+        match.OnEnter();
+        Report("Matchmake duel EUWest", match, match.error, match.status.Value + ", lobby " + match.lobbyIDMatched.Value + " at " + match.serverHostName.Value + ":" + match.serverPort.Value + ", poll " + match.pollWaitTime.Value + " ms");
+
+        PVUEActionsClientGetCurrentGames current = new PVUEActionsClientGetCurrentGames { errorEvent = failed };
+        current.region.Value = global::Region.EUWest;
+        current.buildVersion.Value = "1.0";
+        current.OnEnter();
+        Report("GetCurrentGames EUWest", current, current.error, current.gameCount.Value + " game(s), " + current.playerCount.Value + " player(s), first lobby " + ((WeltaLin.ClientModels.GameInfo)current.games.Values[0]).gameInfo.LobbyID);
+
+        PVUEActionsClientGetGameServerRegions regions = new PVUEActionsClientGetGameServerRegions { errorEvent = failed };
+        regions.buildVersion.Value = "1.0";
+        regions.OnEnter();
+        Report("GetGameServerRegions 1.0", regions, regions.error, regions.regions.Values.Length + " region(s)");
+        PVUEActionsClientGetRegionInfoPropertiesFromIndex region = new PVUEActionsClientGetRegionInfoPropertiesFromIndex();
+        region.regions.Values = regions.regions.Values;
+        for (int i = 0; i < regions.regions.Values.Length; i++)
+        {
+            region.index.Value = i;
+            region.OnEnter();
+            Console.WriteLine("Region " + i + ": " + region.region.Value + ", " + region.name.Value + ", available " + region.available.Value + ", ping " + region.pingURL.Value);
+        }
     }
 
     static string Describe(GameObject go)

@@ -102,8 +102,19 @@ namespace PlayFab.ClientModels
         public DateTime? OpenedAt, FilledAt, CancelledAt, InvalidatedAt;
     }
 
+    public enum MatchmakeStatus { Complete }
+
+    public class StartGameRequest { public Region Region; public string BuildVersion, GameMode, StatisticName, CharacterId, CustomCommandLineData; }
+    public class StartGameResult { public string LobbyID, ServerHostname, Ticket, Expires, Password; public int? ServerPort; }
+    public class CurrentGamesRequest { public Region? Region; public string BuildVersion, GameMode, StatisticName; }
+    public class CurrentGamesResult { public List<GameInfo> Games; public int PlayerCount, GameCount; }
+    public class MatchmakeRequest { public Region? Region; public string BuildVersion, GameMode, StatisticName, LobbyId, CharacterId; }
+    public class MatchmakeResult { public string LobbyID, ServerHostname, Ticket, Expires; public int? ServerPort, PollWaitTimeMS; public MatchmakeStatus? Status; }
+    public class GameServerRegionsRequest { public string BuildVersion, TitleId; }
+    public class GameServerRegionsResult { public List<RegionInfo> Regions; }
+
     public class RegionInfo { public Region Region; public string Name, PingUrl; public bool Available; }
-    public class GameInfo { }
+    public class GameInfo { public Region? Region; public string LobbyID, BuildVersion, GameMode, StatisticName; public int? MaxPlayers; public List<string> PlayerUserIds; }
 
     public class CartItem { }
     public class CatalogItem { }

@@ -1,7 +1,9 @@
 // Stand-in for the PlayFab service (a game's server, not rebuilt): one title held in memory, in
 // PlayFab.Internal. The host (example, tests) adds the players and names the signed-in local player;
 // sign-in itself is not rebuilt. Each answer is worked out from this state. The App Store receipt
-// check is billing: a receipt is unpaid unless a test's own call marked it paid.
+// check is billing: a receipt is unpaid unless a test's own call marked it paid. Game servers are
+// builds that the host adds, each version hosted in some regions; a started game runs on localhost
+// with a port of its own.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -27,6 +29,22 @@ namespace PlayFab.Internal
     {
         static readonly List<TitlePlayer> players = new List<TitlePlayer>();
         static readonly HashSet<string> paidReceipts = new HashSet<string>();
+        static readonly List<ServerBuild> builds = new List<ServerBuild>();
+        static readonly List<RunningGame> games = new List<RunningGame>();
+
+        class ServerBuild
+        {
+            public string Version;
+            public int MaxPlayers;
+            public Region[] Regions;
+        }
+
+        class RunningGame
+        {
+            public GameInfo Info;
+            public int Port;
+            public string Ticket, Password, Expires;
+        }
 
         /// <summary>The PlayFab id of the signed-in local player; a call with none answers NotAuthenticated.</summary>
         public static string LocalPlayerId { get; set; }
@@ -42,6 +60,12 @@ namespace PlayFab.Internal
         public static void MarkReceiptPaid(string receiptData)
         {
             paidReceipts.Add(receiptData);
+        }
+
+        /// <summary>Adds a server build of that version, hosted in the given regions, for games of up to maxPlayers.</summary>
+        public static void AddServerBuild(string buildVersion, int maxPlayers, params Region[] regions)
+        {
+            builds.Add(new ServerBuild { Version = buildVersion, MaxPlayers = maxPlayers, Regions = regions });
         }
 
         internal class Refusal : Exception
@@ -142,6 +166,52 @@ namespace PlayFab.Internal
             Local();
             if (receiptData == null || !paidReceipts.Contains(receiptData)) throw new Refusal(PlayFabErrorCode.InvalidReceipt);
             return paid;
+        }
+
+        internal static StartGameResult StartGame(StartGameRequest request)
+        {
+            TitlePlayer local = Local();
+            ServerBuild build = builds.Find(b => b.Version == request.BuildVersion && b.Regions.Contains(request.Region)) ?? throw new Refusal(PlayFabErrorCode.BuildNotFound);
+            RunningGame game = new RunningGame
+            {
+                Info = new GameInfo { Region = request.Region, LobbyID = (games.Count + 1).ToString(), BuildVersion = build.Version, GameMode = request.GameMode, StatisticName = request.StatisticName, MaxPlayers = build.MaxPlayers, PlayerUserIds = new List<string> { local.PlayFabId } },
+                Port = 9000 + games.Count,
+                Ticket = Guid.NewGuid().ToString("N"),
+                Password = Guid.NewGuid().ToString("N").Substring(0, 8),
+                Expires = DateTime.UtcNow.AddHours(1).ToString("o")
+            };
+            games.Add(game);
+            return new StartGameResult { LobbyID = game.Info.LobbyID, ServerHostname = "localhost", ServerPort = game.Port, Ticket = game.Ticket, Expires = game.Expires, Password = game.Password };
+        }
+
+        internal static CurrentGamesResult GetCurrentGames(CurrentGamesRequest request)
+        {
+            Local();
+            List<GameInfo> found = games.Select(g => g.Info).Where(g => g.Region == request.Region && g.BuildVersion == request.BuildVersion
+                && (string.IsNullOrEmpty(request.GameMode) || g.GameMode == request.GameMode)
+                && (string.IsNullOrEmpty(request.StatisticName) || g.StatisticName == request.StatisticName))
+                .Select(g => new GameInfo { Region = g.Region, LobbyID = g.LobbyID, BuildVersion = g.BuildVersion, GameMode = g.GameMode, StatisticName = g.StatisticName, MaxPlayers = g.MaxPlayers, PlayerUserIds = new List<string>(g.PlayerUserIds) })
+                .ToList();
+            return new CurrentGamesResult { Games = found, GameCount = found.Count, PlayerCount = found.Sum(g => g.PlayerUserIds.Count) };
+        }
+
+        /// <summary>A lobby id picks that game; otherwise build, mode and region pick the first game with a free slot.</summary>
+        internal static MatchmakeResult Matchmake(MatchmakeRequest request)
+        {
+            TitlePlayer local = Local();
+            RunningGame game = games.Find(g => g.Info.PlayerUserIds.Count < g.Info.MaxPlayers && (string.IsNullOrEmpty(request.LobbyId)
+                ? g.Info.BuildVersion == request.BuildVersion && g.Info.GameMode == request.GameMode && g.Info.Region == request.Region
+                : g.Info.LobbyID == request.LobbyId)) ?? throw new Refusal(PlayFabErrorCode.GameNotFound);
+            if (!game.Info.PlayerUserIds.Contains(local.PlayFabId)) game.Info.PlayerUserIds.Add(local.PlayFabId);
+            return new MatchmakeResult { LobbyID = game.Info.LobbyID, ServerHostname = "localhost", ServerPort = game.Port, Ticket = game.Ticket, Expires = game.Expires, PollWaitTimeMS = 5000, Status = MatchmakeStatus.Complete };
+        }
+
+        internal static GameServerRegionsResult GetGameServerRegions(GameServerRegionsRequest request)
+        {
+            Local();
+            List<RegionInfo> regions = builds.Where(b => b.Version == request.BuildVersion).SelectMany(b => b.Regions).Distinct().OrderBy(r => r)
+                .Select(r => new RegionInfo { Region = r, Name = r.ToString(), Available = true, PingUrl = "http://localhost/ping/" + r }).ToList();
+            return new GameServerRegionsResult { Regions = regions };
         }
     }
 }

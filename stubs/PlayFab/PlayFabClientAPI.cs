@@ -13,7 +13,9 @@ namespace PlayFab
         NotAuthenticated,
         AccountNotFound,
         UsersAlreadyFriends,
-        InvalidReceipt
+        InvalidReceipt,
+        BuildNotFound,
+        GameNotFound
     }
 
     public class PlayFabError
@@ -49,6 +51,18 @@ namespace PlayFab
 
         public static void RestoreIOSPurchases(RestoreIOSPurchasesRequest request, Action<RestoreIOSPurchasesResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
             => Answer(() => InMemoryTitle.CheckReceipt(request.ReceiptData, new RestoreIOSPurchasesResult()), resultCallback, errorCallback);
+
+        public static void StartGame(StartGameRequest request, Action<StartGameResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
+            => Answer(() => InMemoryTitle.StartGame(request), resultCallback, errorCallback);
+
+        public static void GetCurrentGames(CurrentGamesRequest request, Action<CurrentGamesResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
+            => Answer(() => InMemoryTitle.GetCurrentGames(request), resultCallback, errorCallback);
+
+        public static void Matchmake(MatchmakeRequest request, Action<MatchmakeResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
+            => Answer(() => InMemoryTitle.Matchmake(request), resultCallback, errorCallback);
+
+        public static void GetGameServerRegions(GameServerRegionsRequest request, Action<GameServerRegionsResult> resultCallback, Action<PlayFabError> errorCallback, object customData = null)
+            => Answer(() => InMemoryTitle.GetGameServerRegions(request), resultCallback, errorCallback);
 
         static void Answer<TResult>(Func<TResult> call, Action<TResult> resultCallback, Action<PlayFabError> errorCallback)
         {
