@@ -164,7 +164,7 @@ namespace PlayFab.Internal
         internal static TResult CheckReceipt<TResult>(string receiptData, TResult paid)
         {
             Local();
-            if (receiptData == null || !paidReceipts.Contains(receiptData)) throw new Refusal(PlayFabErrorCode.InvalidReceipt);
+            if (!paidReceipts.Contains(receiptData)) throw new Refusal(PlayFabErrorCode.InvalidReceipt);
             return paid;
         }
 

@@ -37,7 +37,6 @@ namespace UnityEngine
     {
         None = 0,
         Tab = 9,
-        Return = 13,
         Space = 32,
         C = 99
     }
