@@ -100,6 +100,9 @@ public class zzTransparencyCapture
     private static Color getColor(Color pColorWhenBlack, Color pColorWhenWhite)
     {
         float lAlpha = getAlpha(pColorWhenBlack.r, pColorWhenWhite.r);
+        // A pixel that shows only the background is fully transparent.
+        if (lAlpha <= 0f)
+            return Color.clear;
         // Example: red 0.2 over black and 0.7 over white gives alpha 0.5 and red 0.2 / 0.5 = 0.4.
         // Alpha is taken from the red channel only.
         return new Color(pColorWhenBlack.r / lAlpha, pColorWhenBlack.g / lAlpha, pColorWhenBlack.b / lAlpha, lAlpha);

@@ -55,6 +55,7 @@ public class CaptureTests
         }
         Assert.Equal(CameraClearFlags.Skybox, camera.clearFlags);
         Assert.Equal(new Color(0.2f, 0.2f, 0.2f, 1f), camera.backgroundColor);
+        Assert.Equal(Color.clear, zzTransparencyCapture.captureScreenshot().GetPixel(2, 0));
     }
 
     [Fact]
