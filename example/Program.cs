@@ -182,9 +182,8 @@ static class Program
         WeltaLin.ClientModels.GetPlayerCombinedInfoResultPayload stored = ScriptableObject.CreateInstance<WeltaLin.ClientModels.GetPlayerCombinedInfoResultPayload>();
         stored.getPlayerCombinedInfoResultPayload = new GetPlayerCombinedInfoResultPayload
         {
-            AccountInfo = new UserAccountInfo { PlayFabId = "7A1", Username = "vera", TitleInfo = new UserTitleInfo { DisplayName = "Vera", isBanned = false }, GoogleInfo = new UserGoogleInfo { GoogleEmail = "vera@gmail.example" } },
+            AccountInfo = new UserAccountInfo { PlayFabId = "7A1", Username = "vera", TitleInfo = new UserTitleInfo { DisplayName = "Vera" }, GoogleInfo = new UserGoogleInfo { GoogleEmail = "vera@gmail.example" } },
             UserVirtualCurrency = new Dictionary<string, int> { { "GO", 150 } },
-            UserVirtualCurrencyRechargeTimes = new Dictionary<string, VirtualCurrencyRechargeTime>(),
             TitleData = new Dictionary<string, string> { { "motd", "Welcome back" } },
             PlayerStatistics = new List<StatisticValue> { new StatisticValue { StatisticName = "score", Value = 120, Version = 2 } }
         };
@@ -226,6 +225,9 @@ static class Program
         match.gameMode.Value = "duel";
         match.OnEnter();
         Report("Matchmake duel EUWest", match, match.error, match.status.Value + ", lobby " + match.lobbyIDMatched.Value + " at " + match.serverHostName.Value + ":" + match.serverPort.Value + ", poll " + match.pollWaitTime.Value + " ms");
+        match.gameMode.Value = "brawl";
+        match.OnEnter();
+        Report("Matchmake brawl EUWest", match, match.error, match.status.Value + ", port " + match.serverPort.Value);
 
         PVUEActionsClientGetCurrentGames current = new PVUEActionsClientGetCurrentGames { errorEvent = failed };
         current.region.Value = global::Region.EUWest;

@@ -89,6 +89,10 @@ public class GameServerTests
         Assert.Equal((started.lobbyID.Value, started.serverPort.Value, "Complete"), (matched.lobbyIDMatched.Value, matched.serverPort.Value, matched.status.Value));
         Assert.True(matched.pollWaitTime.Value > 0);
 
+        PVUEActionsClientMatchmake none = Matchmake(null);
+        Assert.True(none.Finished);
+        Assert.Equal(("GameNotFound", 0), (none.status.Value, none.serverPort.Value));
+
         PVUEActionsClientMatchmake byLobby = Matchmake(started.lobbyID.Value);
         Assert.False(byLobby.Finished);
         Assert.Equal("GameNotFound", byLobby.error.Value);

@@ -81,6 +81,14 @@ public class ReaderTests
         single.OnEnter();
         Assert.True(single.Finished);
         Assert.Equal(("kills", 9, 3), (single.statisticName.Value, single.value.Value, single.version.Value));
+
+        payload.AccountInfo.TitleInfo.isBanned = null;
+        payload.UserVirtualCurrencyRechargeTimes = null;
+        action.OnEnter();
+        Assert.True(action.Finished);
+        Assert.False(action.titleInfoIsBanned.Value);
+        Assert.Empty(action.VirtualCurrencyRecharge_Keys.Values);
+        Assert.Equal(new object[] { "level" }, action.UserData_Keys.Values);
     }
 
     [Fact]
@@ -149,12 +157,19 @@ public class ReaderTests
         Wrap.StoreItem shield = Wrapped<Wrap.StoreItem>(w => w.storeItem = new StoreItem { ItemId = "shield", VirtualCurrencyPrices = new Dictionary<string, uint> { { "GO", 7 } } });
         PVUEActionsClientGetStoreItemPropertiesFromIndex indexed = new PVUEActionsClientGetStoreItemPropertiesFromIndex();
         indexed.store.Values = new object[] { sword, shield };
+        indexed.index.Value = 0;
+        indexed.OnEnter();
         indexed.index.Value = 1;
-        indexed.RealCurrencyPrices_Keys.Values = new object[] { "kept" };
         indexed.OnEnter();
         Assert.Equal(new object[] { 7 }, indexed.VirtualCurrencyPrices_Values.Values);
-        Assert.Equal(new object[] { "kept" }, indexed.RealCurrencyPrices_Keys.Values);
+        Assert.Empty(indexed.RealCurrencyPrices_Keys.Values);
+        Assert.Empty(indexed.RealCurrencyPrices_Values.Values);
         Assert.Same(shield, indexed.storeTheStoreItem.Value);
+
+        single.store.Value = shield;
+        single.OnEnter();
+        Assert.Empty(single.RealCurrencyPrices_Keys.Values);
+        Assert.Empty(single.RealCurrencyPrices_Values.Values);
     }
 
     [Fact]

@@ -102,7 +102,7 @@ namespace PlayFab.ClientModels
         public DateTime? OpenedAt, FilledAt, CancelledAt, InvalidatedAt;
     }
 
-    public enum MatchmakeStatus { Complete }
+    public enum MatchmakeStatus { Complete, GameNotFound }
 
     public class StartGameRequest { public Region Region; public string BuildVersion, GameMode, StatisticName, CharacterId, CustomCommandLineData; }
     public class StartGameResult { public string LobbyID, ServerHostname, Ticket, Expires, Password; public int? ServerPort; }

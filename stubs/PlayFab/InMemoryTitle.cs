@@ -195,13 +195,18 @@ namespace PlayFab.Internal
             return new CurrentGamesResult { Games = found, GameCount = found.Count, PlayerCount = found.Sum(g => g.PlayerUserIds.Count) };
         }
 
-        /// <summary>A lobby id picks that game; otherwise build, mode and region pick the first game with a free slot.</summary>
+        /// <summary>
+        /// A lobby id picks that game (GameNotFound error when it has no free slot); otherwise build, mode and region pick
+        /// the first game with a free slot, and a reply without a server says GameNotFound when there is none.
+        /// </summary>
         internal static MatchmakeResult Matchmake(MatchmakeRequest request)
         {
             TitlePlayer local = Local();
             RunningGame game = games.Find(g => g.Info.PlayerUserIds.Count < g.Info.MaxPlayers && (string.IsNullOrEmpty(request.LobbyId)
                 ? g.Info.BuildVersion == request.BuildVersion && g.Info.GameMode == request.GameMode && g.Info.Region == request.Region
-                : g.Info.LobbyID == request.LobbyId)) ?? throw new Refusal(PlayFabErrorCode.GameNotFound);
+                : g.Info.LobbyID == request.LobbyId));
+            if (game == null && string.IsNullOrEmpty(request.LobbyId)) return new MatchmakeResult { Status = MatchmakeStatus.GameNotFound };
+            if (game == null) throw new Refusal(PlayFabErrorCode.GameNotFound);
             if (!game.Info.PlayerUserIds.Contains(local.PlayFabId)) game.Info.PlayerUserIds.Add(local.PlayFabId);
             return new MatchmakeResult { LobbyID = game.Info.LobbyID, ServerHostname = "localhost", ServerPort = game.Port, Ticket = game.Ticket, Expires = game.Expires, PollWaitTimeMS = 5000, Status = MatchmakeStatus.Complete };
         }

@@ -43,7 +43,7 @@ namespace HutongGames.PlayMaker.Actions
                 FriendPlayFabId = string.IsNullOrEmpty(friendPlayfabID.Value) ? null : friendPlayfabID.Value,
                 FriendUsername = string.IsNullOrEmpty(friendUserName.Value) ? null : friendUserName.Value,
                 FriendEmail = string.IsNullOrEmpty(friendEmail.Value) ? null : friendEmail.Value,
-                FriendTitleDisplayName = friendTitleDisplayName.Value
+                FriendTitleDisplayName = string.IsNullOrEmpty(friendTitleDisplayName.Value) ? null : friendTitleDisplayName.Value
             };
 
             PlayFabClientAPI.AddFriend(request, result =>

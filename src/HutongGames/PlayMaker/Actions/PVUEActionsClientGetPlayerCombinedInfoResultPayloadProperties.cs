@@ -167,10 +167,12 @@ namespace HutongGames.PlayMaker.Actions
                 List<string> uVCK = new List<string>(infoResult.UserVirtualCurrency.Keys);
                 /// Concat the Values.
                 List<int> uVCV = new List<int>(infoResult.UserVirtualCurrency.Values);
+                /// A payload without recharge times gives empty recharge arrays.
+                var rechargeTimes = infoResult.UserVirtualCurrencyRechargeTimes ?? new Dictionary<string, PlayFab.ClientModels.VirtualCurrencyRechargeTime>();
                 /// Concat the Keys.
-                List<string> uVCRTK = new List<string>(infoResult.UserVirtualCurrencyRechargeTimes.Keys);
+                List<string> uVCRTK = new List<string>(rechargeTimes.Keys);
                 /// Concat the Values.
-                List<PlayFab.ClientModels.VirtualCurrencyRechargeTime> uVCRTV = new List<PlayFab.ClientModels.VirtualCurrencyRechargeTime>(infoResult.UserVirtualCurrencyRechargeTimes.Values);
+                List<PlayFab.ClientModels.VirtualCurrencyRechargeTime> uVCRTV = new List<PlayFab.ClientModels.VirtualCurrencyRechargeTime>(rechargeTimes.Values);
 
                 /// Pass the Variables.
                 VirtualCurrency_Keys.Values = uVCK.ToArray();
@@ -185,10 +187,10 @@ namespace HutongGames.PlayMaker.Actions
                 /// Pass the Variables.
                 VirtualCurrencyRecharge_Keys.Values = uVCRTK.ToArray();
                 /// Define the store.
-                VirtualCurrencyRechargeTime[] theStore = new VirtualCurrencyRechargeTime[infoResult.UserVirtualCurrencyRechargeTimes.Count];
+                VirtualCurrencyRechargeTime[] theStore = new VirtualCurrencyRechargeTime[rechargeTimes.Count];
 
                 /// Store each individual operation in the Array Type.
-                for (int i = 0; i < infoResult.UserVirtualCurrencyRechargeTimes.Count; i++)
+                for (int i = 0; i < rechargeTimes.Count; i++)
                 {
                     /// Cache the item action.
                     theStore[i] = ScriptableObject.CreateInstance<VirtualCurrencyRechargeTime>();
@@ -380,8 +382,8 @@ namespace HutongGames.PlayMaker.Actions
                 titleInfoCreated.Value = theInForResult.AccountInfo.TitleInfo.Created.ToString();
                 titleInfoFirstLogin.Value = theInForResult.AccountInfo.TitleInfo.FirstLogin.ToString();
                 titleInfoLastLogin.Value = theInForResult.AccountInfo.TitleInfo.LastLogin.ToString();
-                // Reading .Value on the nullable flag throws when the result carries no ban state.
-                titleInfoIsBanned.Value = theInForResult.AccountInfo.TitleInfo.isBanned.Value;
+                // A result that carries no ban state reads as not banned.
+                titleInfoIsBanned.Value = theInForResult.AccountInfo.TitleInfo.isBanned.GetValueOrDefault();
 
                 /// Determine whether or not there is a account private info.
                 if (theInForResult.AccountInfo.PrivateInfo != null)

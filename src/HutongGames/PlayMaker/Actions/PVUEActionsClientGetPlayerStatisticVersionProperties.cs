@@ -117,10 +117,16 @@ namespace HutongGames.PlayMaker.Actions
         /// </summary>
         public override void OnEnter()
         {
+            // An index outside the array, for example 3 on a 3-element array, fires the error event.
+            if (index.Value < 0 || index.Value >= playerStatistics.Values.Length)
+            {
+                error.Value = "IndexOutOfRange";
+                Fsm.Event(errorEvent);
+                return;
+            }
+
             /// Get the info into the kind of response we will want to make use of.
             var infoResultWrapper = (playerStatistics.Values[index.Value] as PlayerStatisticVersion);
-            // index.Value is used unchecked, so a negative or too-large index throws; for example,
-            // index 3 on a 3-element array is out of range.
             var infoResult = infoResultWrapper.playerStatisticVersion;
 
             /// Store Result.

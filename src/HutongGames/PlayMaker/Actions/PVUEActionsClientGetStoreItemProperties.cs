@@ -75,8 +75,7 @@ namespace HutongGames.PlayMaker.Actions
 				// above 2147483647 throws an OverflowException.
 				VirtualCurrencyPrices_Values.Values[i] = Convert.ToInt32(vcPricesValues[i]);
 			}
-			// When there are no real currency prices, both real price arrays keep whatever they
-			// held from an earlier run rather than being cleared.
+			// When there are no real currency prices, both real price arrays are emptied.
 			if (retrieveStoreItem.RealCurrencyPrices != null)
 			{
 				List<string> rcPricesKeys = new List<string>(retrieveStoreItem.RealCurrencyPrices.Keys); // Override prices for this item for specific currencies.
@@ -87,6 +86,11 @@ namespace HutongGames.PlayMaker.Actions
 				{
 					RealCurrencyPrices_Values.Values[i] = Convert.ToInt32(rcPricesValues[i]);
 				}
+			}
+			else
+			{
+				RealCurrencyPrices_Keys.Values = new object[0];
+				RealCurrencyPrices_Values.Values = new object[0];
 			}
 			
 			// The action ends in the same frame it starts.

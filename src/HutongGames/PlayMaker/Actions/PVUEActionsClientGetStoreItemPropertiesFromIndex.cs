@@ -85,8 +85,7 @@ namespace HutongGames.PlayMaker.Actions
 				// throws an OverflowException.
 				VirtualCurrencyPrices_Values.Values[i] = Convert.ToInt32(vcPricesValues[i]);
 			}
-			// If the real currency prices are null, the real price outputs are left unchanged from
-			// any earlier run, so stale values can remain.
+			// When there are no real currency prices, both real price arrays are emptied.
 			if (retrieveStoreItem.RealCurrencyPrices != null)
 			{
 				List<string> rcPricesKeys = new List<string>(retrieveStoreItem.RealCurrencyPrices.Keys); // Override prices for this item for specific currencies.
@@ -97,6 +96,11 @@ namespace HutongGames.PlayMaker.Actions
 				{
 					RealCurrencyPrices_Values.Values[i] = Convert.ToInt32(rcPricesValues[i]);
 				}
+			}
+			else
+			{
+				RealCurrencyPrices_Keys.Values = new object[0];
+				RealCurrencyPrices_Values.Values = new object[0];
 			}
 			//	STORE INFO
 			storeTheStoreItem.Value = retrieveStoreItemClass;

@@ -74,13 +74,11 @@ namespace HutongGames.PlayMaker.Actions
             {
                 lobbyIDMatched.Value = result.LobbyID;
                 serverHostName.Value = result.ServerHostname;
-                // Nullable .Value throws if the reply carries no port, and the fields after it,
-                // plus Finish, are then skipped.
-                serverPort.Value = result.ServerPort.Value;
+                // A reply that found no game carries no port or poll wait time; both then read 0.
+                serverPort.Value = result.ServerPort.GetValueOrDefault();
                 ticket.Value = result.Ticket;
                 expires.Value = result.Expires;
-                // The same rule applies to the poll wait time, which must be present in the reply.
-                pollWaitTime.Value = result.PollWaitTimeMS.Value;
+                pollWaitTime.Value = result.PollWaitTimeMS.GetValueOrDefault();
                 // The status enum is stored by its name, so state logic should compare against
                 // those names.
                 status.Value = result.Status.ToString();

@@ -76,9 +76,8 @@ namespace HutongGames.PlayMaker.Actions
                 serverPort.Value = result.ServerPort.Value;
                 ticket.Value = result.Ticket;
                 expires.Value = result.Expires;
-                // The password reaches this line through ToString, so the reply must carry one; a
-                // null here throws before Finish.
-                password.Value = result.Password.ToString();
+                // A game started without a password gives a null password.
+                password.Value = result.Password;
 
                 if (log)
                     Debug.Log("PVUELog - Starting Game was successful (Client)!");
