@@ -45,10 +45,9 @@ namespace HutongGames.PlayMaker.Actions
         {            
             // The cast from the editor Region to the backend Region goes by underlying number, so
             // both enums must stay aligned member by member.
-            PlayFab.ClientModels.Region region_val = (PlayFab.ClientModels.Region)System.Enum.Parse(region.Value.GetType(), region.Value.ToString());
             CurrentGamesRequest request = new CurrentGamesRequest
             {
-                Region = region_val,
+                Region = (PlayFab.ClientModels.Region)region.Value,
                 BuildVersion = buildVersion.Value,
                 GameMode = gameMode.Value,
                 StatisticName = statisticName.Value

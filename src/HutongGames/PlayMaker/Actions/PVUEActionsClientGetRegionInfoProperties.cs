@@ -45,11 +45,8 @@ namespace HutongGames.PlayMaker.Actions
             // line throws.
             var infoResult = infoResultWrapper.regionInfo;
 
-            /// Convert & Pass the Region back to the Action Plugin.
-            PlayFab.ClientModels.Region regionConvert = (PlayFab.ClientModels.Region)System.Enum.Parse(infoResult.Region.GetType(), infoResult.Region.ToString());
-            // The enum is round-tripped through its name and parsed with its own type, so the
-            // value comes back unchanged.
-            region.Value = regionConvert;
+            /// Pass the Region back to the Action Plugin.
+            region.Value = infoResult.Region;
             // Strings and the bool are copied as they are; a null name or URL stays null in the
             // variable.
             name.Value = infoResult.Name;
@@ -105,10 +102,8 @@ namespace HutongGames.PlayMaker.Actions
             // past the end.
             var infoResult = infoResultWrapper.regionInfo;
 
-            /// Convert & Pass the Region back to the Action Plugin.
-            PlayFab.ClientModels.Region regionConvert = (PlayFab.ClientModels.Region)System.Enum.Parse(infoResult.Region.GetType(), infoResult.Region.ToString());
-            // Parsing the enum's own name back into the same type keeps the value as it was.
-            region.Value = regionConvert;
+            /// Pass the Region back to the Action Plugin.
+            region.Value = infoResult.Region;
             name.Value = infoResult.Name;
             available.Value = infoResult.Available;
             pingURL.Value = infoResult.PingUrl;

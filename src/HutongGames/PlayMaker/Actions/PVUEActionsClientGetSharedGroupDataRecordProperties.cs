@@ -60,10 +60,7 @@ namespace HutongGames.PlayMaker.Actions
 			// LastUpdated is formatted with the current culture's default date format, so the
 			// stored string is for display rather than for parsing back reliably.
 			lastUpdated.Value = retrieveSharedGroupDataRecord.LastUpdated.ToString(); // Timestamp for when this data was last updated. 
-			// The enum is rebuilt from its own name, so the result is always the same permission
-			// value; the round trip only yields the type the FsmEnum expects.
-			UserDataPermission retrieveSharedGroupData_tempPermission = (UserDataPermission)Enum.Parse(retrieveSharedGroupDataRecord.Permission.GetType(), retrieveSharedGroupDataRecord.Permission.ToString()); // Indicates whether this data can be read by all users (public) or only members of the group (private). 
-			permission.Value = retrieveSharedGroupData_tempPermission;
+			permission.Value = retrieveSharedGroupDataRecord.Permission; // Indicates whether this data can be read by all users (public) or only members of the group (private). 
 			
 			// Finish is called on the same frame, so the state never waits here and no event is
 			// sent; errorEvent and error are never set by this action.

@@ -61,10 +61,7 @@ namespace HutongGames.PlayMaker.Actions
 			value.Value = retrieveSharedGroupDataRecord.Value; // Data stored for the specified group data key.
 			lastUpdatedBy.Value = retrieveSharedGroupDataRecord.LastUpdatedBy; // Unique PlayFab identifier of the user to last update this value.
 			lastUpdated.Value = retrieveSharedGroupDataRecord.LastUpdated.ToString(); // Timestamp for when this data was last updated.
-			// Parsing the permission's own name back gives the same enum value, typed as
-			// UserDataPermission for the FsmEnum.
-			UserDataPermission retrieveSharedGroupData_tempPermission = (UserDataPermission)Enum.Parse(retrieveSharedGroupDataRecord.Permission.GetType(), retrieveSharedGroupDataRecord.Permission.ToString());
-			permission.Value = retrieveSharedGroupData_tempPermission; // Indicates whether this data can be read by all users (public) or only members of the group (private).
+			permission.Value = retrieveSharedGroupDataRecord.Permission; // Indicates whether this data can be read by all users (public) or only members of the group (private).
 			//	STORE INFO
 			storeTheSharedGroup.Value = retrieveSharedGroupDataClass;
 			

@@ -56,13 +56,12 @@ namespace HutongGames.PlayMaker.Actions
         /// </summary>
         public override void OnEnter()
         {            
-            // Enum.Parse turns the name back into the editor's Region type, and the cast then
-            // converts by underlying number, not by name. The two Region enums must therefore list
-            // their members in the same order with the same values, or a different region is sent.
-            PlayFab.ClientModels.Region region_val = (PlayFab.ClientModels.Region)System.Enum.Parse(region.Value.GetType(), region.Value.ToString());
+            // The cast converts the editor's Region to the backend's by underlying number, not by
+            // name. The two Region enums must therefore list their members in the same order with
+            // the same values, or a different region is sent.
             MatchmakeRequest request = new MatchmakeRequest
             {
-                Region = region_val,
+                Region = (PlayFab.ClientModels.Region)region.Value,
                 BuildVersion = buildVersion.Value,
                 GameMode = gameMode.Value,
                 StatisticName = statisticName.Value,

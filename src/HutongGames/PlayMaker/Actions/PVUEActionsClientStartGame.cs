@@ -56,10 +56,9 @@ namespace HutongGames.PlayMaker.Actions
         {            
             // This converts the editor's Region to the backend's Region by underlying number, so
             // both enums must keep the same order and values.
-            PlayFab.ClientModels.Region region_val = (PlayFab.ClientModels.Region)System.Enum.Parse(region.Value.GetType(), region.Value.ToString());
             StartGameRequest request = new StartGameRequest
             {
-                Region = region_val,
+                Region = (PlayFab.ClientModels.Region)region.Value,
                 BuildVersion = buildVersion.Value,
                 GameMode = gameMode.Value,
                 StatisticName = statisticName.Value,
