@@ -137,7 +137,7 @@ namespace HutongGames.PlayMaker.Actions
             var infoResult = infoResultWrapper.getPlayerCombinedInfoResultPayload;
 
             /// Store Result.
-            TheResults(infoResult);
+            StoreAccountInfo(infoResult);
 
             /// Determine whether or not there is a user inventory count.
             if (infoResult.UserInventory != null)
@@ -164,28 +164,28 @@ namespace HutongGames.PlayMaker.Actions
             if (infoResult.UserVirtualCurrency != null)
             {
                 /// Concat the Keys.
-                List<string> uVCK = new List<string>(infoResult.UserVirtualCurrency.Keys);
+                List<string> keys = new List<string>(infoResult.UserVirtualCurrency.Keys);
                 /// Concat the Values.
-                List<int> uVCV = new List<int>(infoResult.UserVirtualCurrency.Values);
+                List<int> values = new List<int>(infoResult.UserVirtualCurrency.Values);
                 /// A payload without recharge times gives empty recharge arrays.
                 var rechargeTimes = infoResult.UserVirtualCurrencyRechargeTimes ?? new Dictionary<string, PlayFab.ClientModels.VirtualCurrencyRechargeTime>();
                 /// Concat the Keys.
-                List<string> uVCRTK = new List<string>(rechargeTimes.Keys);
+                List<string> rechargeKeys = new List<string>(rechargeTimes.Keys);
                 /// Concat the Values.
-                List<PlayFab.ClientModels.VirtualCurrencyRechargeTime> uVCRTV = new List<PlayFab.ClientModels.VirtualCurrencyRechargeTime>(rechargeTimes.Values);
+                List<PlayFab.ClientModels.VirtualCurrencyRechargeTime> rechargeValues = new List<PlayFab.ClientModels.VirtualCurrencyRechargeTime>(rechargeTimes.Values);
 
                 /// Pass the Variables.
-                VirtualCurrency_Keys.Values = uVCK.ToArray();
+                VirtualCurrency_Keys.Values = keys.ToArray();
                 /// Create a new array for the Int Values.
-                VirtualCurrency_Values.Values = new object[uVCV.Count];
+                VirtualCurrency_Values.Values = new object[values.Count];
                 /// -/ Process the Int Values.
-                for (int i = 0; i < uVCV.Count; i++)
+                for (int i = 0; i < values.Count; i++)
                 {
-                    ((object[])VirtualCurrency_Values.Values)[i] = System.Convert.ToInt32(uVCV[i]);
+                    VirtualCurrency_Values.Values[i] = values[i];
                 }
 
                 /// Pass the Variables.
-                VirtualCurrencyRecharge_Keys.Values = uVCRTK.ToArray();
+                VirtualCurrencyRecharge_Keys.Values = rechargeKeys.ToArray();
                 /// Define the store.
                 VirtualCurrencyRechargeTime[] theStore = new VirtualCurrencyRechargeTime[rechargeTimes.Count];
 
@@ -195,9 +195,9 @@ namespace HutongGames.PlayMaker.Actions
                     /// Cache the item action.
                     theStore[i] = ScriptableObject.CreateInstance<VirtualCurrencyRechargeTime>();
                     // Keys and values are read from the recharge dictionary in separate passes;
-                    // uVCRTK[i] and uVCRTV[i] belong together only because both lists come from
-                    // the same unchanged dictionary.
-                    theStore[i].virtualCurrencyRechargeTime = uVCRTV[i];
+                    // rechargeKeys[i] and rechargeValues[i] belong together only because both lists
+                    // come from the same unchanged dictionary.
+                    theStore[i].virtualCurrencyRechargeTime = rechargeValues[i];
                 }
 
                 /// Save the array variable.
@@ -208,24 +208,24 @@ namespace HutongGames.PlayMaker.Actions
             if (infoResult.UserData != null)
             {
                 /// Concat the Keys.
-                List<string> uVCK = new List<string>(infoResult.UserData.Keys);
+                List<string> keys = new List<string>(infoResult.UserData.Keys);
                 /// Concat the Values.
-                List<PlayFab.ClientModels.UserDataRecord> uVCV = new List<PlayFab.ClientModels.UserDataRecord>(infoResult.UserData.Values);
+                List<PlayFab.ClientModels.UserDataRecord> values = new List<PlayFab.ClientModels.UserDataRecord>(infoResult.UserData.Values);
 
                 /// Pass the Variables.
-                UserData_Keys.Values = uVCK.ToArray();
+                UserData_Keys.Values = keys.ToArray();
 
                 /// Define the store.
-                UserDataRecord[] theStore = new UserDataRecord[uVCV.Count];
+                UserDataRecord[] theStore = new UserDataRecord[values.Count];
 
                 /// Store each individual operation in the Array Type.
-                for (int i = 0; i < uVCV.Count; i++)
+                for (int i = 0; i < values.Count; i++)
                 {
                     /// Cache the item action.
                     theStore[i] = ScriptableObject.CreateInstance<UserDataRecord>();
                     // Index i here lines up with UserData_Keys[i], since both lists were built
                     // from the same dictionary in the same enumeration order.
-                    theStore[i].userDataRecord = uVCV[i];
+                    theStore[i].userDataRecord = values[i];
                 }
 
                 /// Save the array variable.
@@ -240,23 +240,23 @@ namespace HutongGames.PlayMaker.Actions
             if (infoResult.UserReadOnlyData != null)
             {
                 /// Concat the Keys.
-                List<string> uVCK = new List<string>(infoResult.UserReadOnlyData.Keys);
+                List<string> keys = new List<string>(infoResult.UserReadOnlyData.Keys);
                 /// Concat the Values.
-                List<PlayFab.ClientModels.UserDataRecord> uVCV = new List<PlayFab.ClientModels.UserDataRecord>(infoResult.UserReadOnlyData.Values);
+                List<PlayFab.ClientModels.UserDataRecord> values = new List<PlayFab.ClientModels.UserDataRecord>(infoResult.UserReadOnlyData.Values);
 
                 /// Pass the Variables.
-                UserReadOnlyData_Keys.Values = uVCK.ToArray();
+                UserReadOnlyData_Keys.Values = keys.ToArray();
 
                 /// Define the store.
-                UserDataRecord[] theStore = new UserDataRecord[uVCV.Count];
+                UserDataRecord[] theStore = new UserDataRecord[values.Count];
 
                 /// Store each individual operation in the Array Type.
-                for (int i = 0; i < uVCV.Count; i++)
+                for (int i = 0; i < values.Count; i++)
                 {
                     /// Cache the item action.
                     theStore[i] = ScriptableObject.CreateInstance<UserDataRecord>();
                     // As with user data, values pair with UserReadOnlyData_Keys by position only.
-                    theStore[i].userDataRecord = uVCV[i];
+                    theStore[i].userDataRecord = values[i];
                 }
 
                 /// Save the array variable.
@@ -310,18 +310,18 @@ namespace HutongGames.PlayMaker.Actions
             if (infoResult.TitleData != null)
             {
                 /// Concat the Keys.
-                List<string> uVCK = new List<string>(infoResult.TitleData.Keys);
+                List<string> keys = new List<string>(infoResult.TitleData.Keys);
                 /// Concat the Values.
-                List<string> uVCV = new List<string>(infoResult.TitleData.Values);
+                List<string> values = new List<string>(infoResult.TitleData.Values);
 
                 /// Pass the Variables.
-                TitleData_Keys.Values = uVCK.ToArray();
+                TitleData_Keys.Values = keys.ToArray();
                 /// Create a new array for the Values.
-                TitleData_Values.Values = new object[uVCV.Count];
+                TitleData_Values.Values = new object[values.Count];
                 /// -/ Process the Values.
-                for (int i = 0; i < uVCV.Count; i++)
+                for (int i = 0; i < values.Count; i++)
                 {
-                    ((object[])TitleData_Values.Values)[i] = uVCV[i];
+                    TitleData_Values.Values[i] = values[i];
                 }
             }
 
@@ -358,121 +358,121 @@ namespace HutongGames.PlayMaker.Actions
         }
 
         /// <summary>
-        /// Store the results.
+        /// Store the account info results.
         /// </summary>
-        /// <param name="theInForResult">The Information from the Login Result.</param>
-        void TheResults(PlayFab.ClientModels.GetPlayerCombinedInfoResultPayload theInForResult)
+        /// <param name="infoResult">The Information from the Login Result.</param>
+        void StoreAccountInfo(PlayFab.ClientModels.GetPlayerCombinedInfoResultPayload infoResult)
         {
             /// Determine whether or not there is a non-null account info.
-            if (theInForResult.AccountInfo != null)
+            if (infoResult.AccountInfo != null)
             {
                 /// Store the required information from the account info.
-                accountInfoPlayFabID.Value = theInForResult.AccountInfo.PlayFabId;
+                accountInfoPlayFabID.Value = infoResult.AccountInfo.PlayFabId;
                 // Timestamps are copied with ToString, so their format follows the current culture
                 // rather than any fixed layout.
-                accountInfoCreated.Value = theInForResult.AccountInfo.Created.ToString();
-                accountInfoUserName.Value = theInForResult.AccountInfo.Username;
+                accountInfoCreated.Value = infoResult.AccountInfo.Created.ToString();
+                accountInfoUserName.Value = infoResult.AccountInfo.Username;
 
                 // TitleInfo is dereferenced without its own null check; only AccountInfo itself is
                 // tested above.
-                titleInfoDisplayName.Value = theInForResult.AccountInfo.TitleInfo.DisplayName;
+                titleInfoDisplayName.Value = infoResult.AccountInfo.TitleInfo.DisplayName;
                 // The value is turned into text with ToString, so the output is the name or number
                 // text, not a typed value.
-                titleInfoOrigination.Value = theInForResult.AccountInfo.TitleInfo.Origination.ToString();
-                titleInfoCreated.Value = theInForResult.AccountInfo.TitleInfo.Created.ToString();
-                titleInfoFirstLogin.Value = theInForResult.AccountInfo.TitleInfo.FirstLogin.ToString();
-                titleInfoLastLogin.Value = theInForResult.AccountInfo.TitleInfo.LastLogin.ToString();
+                titleInfoOrigination.Value = infoResult.AccountInfo.TitleInfo.Origination.ToString();
+                titleInfoCreated.Value = infoResult.AccountInfo.TitleInfo.Created.ToString();
+                titleInfoFirstLogin.Value = infoResult.AccountInfo.TitleInfo.FirstLogin.ToString();
+                titleInfoLastLogin.Value = infoResult.AccountInfo.TitleInfo.LastLogin.ToString();
                 // A result that carries no ban state reads as not banned.
-                titleInfoIsBanned.Value = theInForResult.AccountInfo.TitleInfo.isBanned.GetValueOrDefault();
+                titleInfoIsBanned.Value = infoResult.AccountInfo.TitleInfo.isBanned.GetValueOrDefault();
 
                 /// Determine whether or not there is a account private info.
-                if (theInForResult.AccountInfo.PrivateInfo != null)
+                if (infoResult.AccountInfo.PrivateInfo != null)
                 {
                     // Each linked-account block below writes its variables only when that
                     // sub-object is present, so unlinked services keep the variables' prior values
                     // rather than being cleared.
-                    privateInfoEmail.Value = theInForResult.AccountInfo.PrivateInfo.Email;
+                    privateInfoEmail.Value = infoResult.AccountInfo.PrivateInfo.Email;
                 }
 
                 /// Determine whether or not there is a facebook info.
-                if (theInForResult.AccountInfo.FacebookInfo != null)
+                if (infoResult.AccountInfo.FacebookInfo != null)
                 {
                     // Both Facebook fields are written together only when FacebookInfo exists.
-                    facebookInfoID.Value = theInForResult.AccountInfo.FacebookInfo.FacebookId;
-                    facebookInfoName.Value = theInForResult.AccountInfo.FacebookInfo.FullName;
+                    facebookInfoID.Value = infoResult.AccountInfo.FacebookInfo.FacebookId;
+                    facebookInfoName.Value = infoResult.AccountInfo.FacebookInfo.FullName;
                 }
 
                 /// Determine whether or not there is a steam info.
-                if (theInForResult.AccountInfo.SteamInfo != null)
+                if (infoResult.AccountInfo.SteamInfo != null)
                 {
                     // Steam fields are written as a group only when SteamInfo exists.
-                    steamInfoID.Value = theInForResult.AccountInfo.SteamInfo.SteamId;
-                    steamInfoCountry.Value = theInForResult.AccountInfo.SteamInfo.SteamCountry;
+                    steamInfoID.Value = infoResult.AccountInfo.SteamInfo.SteamId;
+                    steamInfoCountry.Value = infoResult.AccountInfo.SteamInfo.SteamCountry;
                     // Currency and activation status are turned into text with ToString.
-                    steamInfoCurrency.Value = theInForResult.AccountInfo.SteamInfo.SteamCurrency.ToString();
-                    steamInfoActivation.Value = theInForResult.AccountInfo.SteamInfo.SteamActivationStatus.ToString();
+                    steamInfoCurrency.Value = infoResult.AccountInfo.SteamInfo.SteamCurrency.ToString();
+                    steamInfoActivation.Value = infoResult.AccountInfo.SteamInfo.SteamActivationStatus.ToString();
                 }
 
                 /// Determine whether or not there is a game center info.
-                if (theInForResult.AccountInfo.GameCenterInfo != null)
+                if (infoResult.AccountInfo.GameCenterInfo != null)
                 {
                     // Written only when GameCenterInfo exists.
-                    gameCenterInfoID.Value = theInForResult.AccountInfo.GameCenterInfo.GameCenterId;
+                    gameCenterInfoID.Value = infoResult.AccountInfo.GameCenterInfo.GameCenterId;
                 }
 
                 /// Determine whether or not there is a ios device info.
-                if (theInForResult.AccountInfo.IosDeviceInfo != null)
+                if (infoResult.AccountInfo.IosDeviceInfo != null)
                 {
                     // Written only when IosDeviceInfo exists.
-                    iOSInfoDeviceID.Value = theInForResult.AccountInfo.IosDeviceInfo.IosDeviceId;
+                    iOSInfoDeviceID.Value = infoResult.AccountInfo.IosDeviceInfo.IosDeviceId;
                 }
 
                 /// Determine whether or not there is a android device info.
-                if (theInForResult.AccountInfo.AndroidDeviceInfo != null)
+                if (infoResult.AccountInfo.AndroidDeviceInfo != null)
                 {
                     // Written only when AndroidDeviceInfo exists.
-                    androidInfoDeviceID.Value = theInForResult.AccountInfo.AndroidDeviceInfo.AndroidDeviceId;
+                    androidInfoDeviceID.Value = infoResult.AccountInfo.AndroidDeviceInfo.AndroidDeviceId;
                 }
 
                 /// Determine whether or not there is a kongregate info.
-                if (theInForResult.AccountInfo.KongregateInfo != null)
+                if (infoResult.AccountInfo.KongregateInfo != null)
                 {
                     // Kongregate ID and name are written as a pair.
-                    kongregateInfoID.Value = theInForResult.AccountInfo.KongregateInfo.KongregateId;
-                    kongregateInfoName.Value = theInForResult.AccountInfo.KongregateInfo.KongregateName;
+                    kongregateInfoID.Value = infoResult.AccountInfo.KongregateInfo.KongregateId;
+                    kongregateInfoName.Value = infoResult.AccountInfo.KongregateInfo.KongregateName;
                 }
 
                 /// Determine whether or not there is a psn info.
-                if (theInForResult.AccountInfo.PsnInfo != null)
+                if (infoResult.AccountInfo.PsnInfo != null)
                 {
                     // PSN account and online IDs are written as a pair.
-                    PSNInfoAccountID.Value = theInForResult.AccountInfo.PsnInfo.PsnAccountId;
-                    PSNInfoOnlineID.Value = theInForResult.AccountInfo.PsnInfo.PsnOnlineId;
+                    PSNInfoAccountID.Value = infoResult.AccountInfo.PsnInfo.PsnAccountId;
+                    PSNInfoOnlineID.Value = infoResult.AccountInfo.PsnInfo.PsnOnlineId;
                 }
 
                 /// Determine whether or not there is a google info.
-                if (theInForResult.AccountInfo.GoogleInfo != null)
+                if (infoResult.AccountInfo.GoogleInfo != null)
                 {
                     // All four Google fields are written together; absent ones are copied as they
                     // come.
-                    googleInfoID.Value = theInForResult.AccountInfo.GoogleInfo.GoogleId;
-                    googleInfoEmail.Value = theInForResult.AccountInfo.GoogleInfo.GoogleEmail;
-                    googleInfoGender.Value = theInForResult.AccountInfo.GoogleInfo.GoogleGender;
-                    googleInfoLocale.Value = theInForResult.AccountInfo.GoogleInfo.GoogleLocale;
+                    googleInfoID.Value = infoResult.AccountInfo.GoogleInfo.GoogleId;
+                    googleInfoEmail.Value = infoResult.AccountInfo.GoogleInfo.GoogleEmail;
+                    googleInfoGender.Value = infoResult.AccountInfo.GoogleInfo.GoogleGender;
+                    googleInfoLocale.Value = infoResult.AccountInfo.GoogleInfo.GoogleLocale;
                 }
 
                 /// Determine whether or not there is a xbox info.
-                if (theInForResult.AccountInfo.XboxInfo != null)
+                if (infoResult.AccountInfo.XboxInfo != null)
                 {
                     // Written only when XboxInfo exists.
-                    XBOXInfoID.Value = theInForResult.AccountInfo.XboxInfo.XboxUserId;
+                    XBOXInfoID.Value = infoResult.AccountInfo.XboxInfo.XboxUserId;
                 }
 
                 /// Determine whether or not there is a custom id info.
-                if (theInForResult.AccountInfo.CustomIdInfo != null)
+                if (infoResult.AccountInfo.CustomIdInfo != null)
                 {
                     // Written only when CustomIdInfo exists.
-                    customIDInfoID.Value = theInForResult.AccountInfo.CustomIdInfo.CustomId;
+                    customIDInfoID.Value = infoResult.AccountInfo.CustomIdInfo.CustomId;
                 }
             }
         }

@@ -59,9 +59,9 @@ namespace HutongGames.PlayMaker.Actions
 			StatisticValue retrieveStatisticValue = retrieveStatisticValueClass.statisticValue;
 			//	RESULT DATA: (Documentation Notes)
 			statisticName.Value = retrieveStatisticValue.StatisticName; // Unique name of the statistic.
-			// Convert.ToInt32 throws an OverflowException if the statistic value does not fit in
-			// an int, rather than wrapping.
-			value.Value = Convert.ToInt32(retrieveStatisticValue.Value); // Statistic value for the player.
+			// Convert.ToInt32 throws an OverflowException if the version does not fit in an int,
+			// rather than wrapping.
+			value.Value = retrieveStatisticValue.Value; // Statistic value for the player.
 			version.Value = Convert.ToInt32(retrieveStatisticValue.Version); // For updates to an existing statistic value for a player, the version of the statistic when it was loaded.
 			//	STORE INFO
 			storeStatistics.Value = retrieveStatisticValueClass;

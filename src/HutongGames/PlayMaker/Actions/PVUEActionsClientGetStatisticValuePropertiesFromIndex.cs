@@ -59,9 +59,9 @@ namespace HutongGames.PlayMaker.Actions
 			StatisticValue retrieveStatisticValue = retrieveStatisticValueClass.statisticValue;
 			//	RESULT DATA: (Documentation Notes)
 			statisticName.Value = retrieveStatisticValue.StatisticName; // Unique name of the statistic.
-			// Values are converted to the int that FsmInt holds; out of range values throw an
-			// OverflowException.
-			value.Value = System.Convert.ToInt32(retrieveStatisticValue.Value); // Statistic value for the player.
+			// The version is converted to the int that FsmInt holds; an out of range version throws
+			// an OverflowException.
+			value.Value = retrieveStatisticValue.Value; // Statistic value for the player.
 			version.Value = System.Convert.ToInt32(retrieveStatisticValue.Version); // For updates to an existing statistic value for a player, the version of the statistic when it was loaded.
 			//	STORE INFO
 			storeStatistics.Value = retrieveStatisticValueClass;
