@@ -13,7 +13,6 @@ public class zzTransparencyCapture
     {
 
         Camera lMyCamera = Camera.main;
-        Texture2D lTexture;
         CameraClearFlags lOldFlags = lMyCamera.clearFlags;
         Color lOldColor = lMyCamera.backgroundColor;
         // A solid colour clear makes the background exactly black, then exactly white.
@@ -29,27 +28,26 @@ public class zzTransparencyCapture
         {
             for (int y = 0; y < lTextureWhite.height; ++y)
             {
-                Color lClerWhenBlack = lTextureBlack.GetPixel(x, y);
-                Color lClerWhenWhite = lTextureWhite.GetPixel(x, y);
+                Color lColorWhenBlack = lTextureBlack.GetPixel(x, y);
+                Color lColorWhenWhite = lTextureWhite.GetPixel(x, y);
 
                 // Pixels equal to Color.clear in the black render keep their value from the white
                 // render.
-                if (lClerWhenBlack != Color.clear)
+                if (lColorWhenBlack != Color.clear)
                 {
-                    lTextureWhite.SetPixel(x, y, getColor(lClerWhenBlack, lClerWhenWhite));
+                    lTextureWhite.SetPixel(x, y, getColor(lColorWhenBlack, lColorWhenWhite));
                 }
             }
         }
 
         lTextureWhite.Apply();
-        lTexture = lTextureWhite;
 
         // Only the black texture is freed here. The caller owns the returned texture and must
         // destroy it.
         Object.DestroyImmediate(lTextureBlack);
         lMyCamera.backgroundColor = lOldColor;
         lMyCamera.clearFlags = lOldFlags;
-        return lTexture;
+        return lTextureWhite;
     }
 
 
