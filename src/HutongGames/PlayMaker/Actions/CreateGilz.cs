@@ -68,7 +68,7 @@ namespace HutongGames.PlayMaker.Actions
 				// pose the pool gave it.
 				t.transform.localPosition = Vector3.zero;
 				t.transform.localRotation = Quaternion.identity;
-				t.transform.localScale = new Vector3(1f, 1f, 1f);
+				t.transform.localScale = Vector3.one;
 
                 // The spawned object must carry an Animator on its root, or SetInteger fails.
                 _animator = t.GetComponent<Animator>();

@@ -41,7 +41,7 @@ namespace HutongGames.PlayMaker.Actions
                 // Reset after parenting so the copy sits on the parent's origin with unit scale.
                 newObject.transform.localPosition = Vector3.zero;
                 newObject.transform.localRotation = Quaternion.identity;
-                newObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                newObject.transform.localScale = Vector3.one;
 
                 // store the Game Object
                 storeObject.Value = newObject;

@@ -43,7 +43,7 @@ namespace HutongGames.PlayMaker.Actions
                 newObject.transform.parent = parent.Value == null ? null : parent.Value.transform;
                 newObject.transform.localPosition = Vector3.zero;
                 newObject.transform.localRotation = Quaternion.identity;
-                newObject.transform.localScale = new Vector3(1f, 1f, 1f);
+                newObject.transform.localScale = Vector3.one;
 
                 // store the Game Object
                 storeObject.Value = newObject.gameObject;
